@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+
+namespace TALDANEX.Entities.Geometries
+{
+    /// <summary>
+    /// 瀑布图海岸线字符串对象
+    /// </summary>
+    [Serializable]
+    public class TextGeometry : SimpleGeometry
+    {
+        public TextJustType FJustification;
+        public string FLabel;
+        public TextGeometry()
+        {
+            InitSimple(2, true);
+        }
+        protected override SimpleGeometry NewGeometry()
+        {
+            return new TextGeometry();
+        }
+        protected override void DoAccept(GeometryVisitor AVisitor)
+        {
+            AVisitor.VisitTextGeometry(this);
+        }
+        protected override Geometry DoClone()
+        {
+            TextGeometry lTextCopy = new TextGeometry();
+            lTextCopy.FJustification = FJustification;
+            lTextCopy.FLabel = FLabel;
+            lTextCopy.Angle = Angle;
+            lTextCopy.Relatived = this.Relatived;
+            lTextCopy.Origin = this.Origin;
+            return lTextCopy;
+        }
+        protected override GeometryType DoGetType()
+        {
+            return GeometryType.gtTextGeometry;
+        }
+        public double Angle
+        {
+            get { return Math.Atan2(FVectors[1, 1], FVectors[1, 0]); }
+            set
+            {
+                FVectors[1, 1] = Math.Sin(value);
+                FVectors[1, 0] = Math.Cos(value);
+                FVectors[1, 2] = 0;
+            }
+        }
+        public TextJustType Justification
+        {
+            get { return FJustification; }
+            set
+            {
+                if (value < TextJustType.tjCenter || value > TextJustType.tjRightCenter)
+                    value = TextJustType.tjCenter;
+                FJustification = value;
+            }
+        }
+        public string TextLabel
+        {
+            get { return FLabel; }
+            set { FLabel = value; }
+        }
+        protected override void DoSaveToStream(Stream AStream)
+        {
+            base.DoSaveToStream(AStream);
+            BinaryWriter lWriter = new TALDANEX.Entities.BaseEntityClass.UnicodeWriter(AStream);
+            lWriter.Write((Int32)FJustification);
+            lWriter.Write(FLabel);
+        }
+        protected override void DoLoadFromStream(Stream AStream)
+        {
+            base.DoLoadFromStream(AStream);
+            BinaryReader lReader = new BaseEntityClass.UnicodeReader(AStream);
+            FJustification = (TextJustType)lReader.ReadInt32();
+            FLabel = lReader.ReadString();
+        }
+        protected override void DoGetMBR(out Point Low, out Point High)
+        {
+            GetRangByVertex(out  Low, out  High);
+        }
+        protected override System.Drawing.PointF[] DOGetVectors()
+        {
+            this.S_GetVectors();
+            System.Drawing.PointF[] pf = new System.Drawing.PointF[0];
+            for (int i = 0; i < this.S_GetVectors().Length; i++)
+            {
+                System.Array.Resize(ref pf, pf.Length + 1);
+                pf[pf.Length - 1].X = (float)this.S_GetVectors()[i].X;
+                pf[pf.Length - 1].Y = (float)this.S_GetVectors()[i].Y;
+            }
+            return pf;
+        }
+    }
+}

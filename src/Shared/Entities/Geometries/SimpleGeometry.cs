@@ -1,0 +1,210 @@
+using System;
+using System.IO;
+using System.Drawing;
+
+
+namespace TALDANEX.Entities.Geometries
+{
+    /// <summary>
+    /// 最简几何类
+    /// </summary>
+    [Serializable]
+    public abstract class SimpleGeometry : Geometry
+    {
+        protected Points FPoints;
+        protected double[,] FVectors;
+        //是否受外部引用的影响
+        private bool m_IsRelatived = true;
+        protected bool FFixedPointCount;
+        public SimpleGeometry()
+        {
+        }
+        protected abstract SimpleGeometry NewGeometry();
+        /// <summary>
+        /// 初始化数据
+        /// </summary>
+        /// <param name="PointCount"></param>
+        /// <param name="AFixCount"></param>
+        public void InitSimple(int PointCount, bool AFixCount)
+        {
+            FVectors = new double[PointCount, 3];
+            FFixedPointCount = AFixCount;
+            FPoints = new Points(FVectors, FFixedPointCount);
+        }
+        /// <summary>
+        /// 复制坐标点
+        /// </summary>
+        /// <param name="AVectors"></param>
+        protected void CopyVectors(double[,] AVectors)
+        {
+             int Size = AVectors.Length;
+            //如果没有变点
+            if ((!this.FFixedPointCount) || (Size == FVectors.Length))
+            {
+                FVectors = new double[AVectors.GetUpperBound(0) + 1, 3];
+                Array.Copy(AVectors , FVectors, Size);
+            }
+            else
+            {
+                throw new Exception(string.Format("不接受{0}类型",nameof(SimpleGeometry)));
+            }
+
+
+        }
+
+        protected override void DoSaveToStream(Stream AStream)
+        { 
+            
+            int ASize=FVectors.GetLength(0);
+            BinaryWriter Barray = new BinaryWriter(AStream);
+            try
+            {
+                 Barray.Write(ASize);
+                for (int i = 0; i < ASize; i++)
+                {
+                     Barray.Write(FVectors[i, 0]);
+                     Barray.Write(FVectors[i, 1]);
+                    Barray.Write(FVectors[i, 2]);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        protected override void DoLoadFromStream(Stream AStream)
+        {
+            int ASize;
+            int AOldSize = FVectors.GetUpperBound(0) + 1;
+            BinaryReader AReader = new BinaryReader(AStream);
+            ASize = AReader.ReadInt32();
+            if (ASize < 0 || (AStream.CanSeek && (long)ASize * 3 * sizeof(double) > AStream.Length - AStream.Position))
+                throw new Exception(" STG_E_READFAULT");
+            FVectors = new double[ASize, 3];
+            for (int i = 0; i < ASize; i++)
+            {
+                FVectors[i, 0] = AReader.ReadDouble();
+                FVectors[i, 1] = AReader.ReadDouble();
+                FVectors[i, 2] = AReader.ReadDouble();
+            }
+            if ((AOldSize != ASize) && FFixedPointCount)
+                throw new Exception(string.Format("{0}类型不能改变点数", nameof(SimpleGeometry)));
+        }
+
+        protected override Geometry DoClone()
+        {
+            SimpleGeometry AGeometry = NewGeometry();
+            AGeometry.CopyVectors(FVectors);
+            return AGeometry;
+        }
+
+        #region 公共属性
+        /// <summary>
+        /// 原点
+        /// </summary>
+        public Point Origin
+        {
+            get
+            {
+                Point Origin = new Point(FVectors, 0);
+                return Origin;
+            }
+            set
+            {
+                FVectors[0, 0] = value.X;
+                FVectors[0, 1] = value.Y;
+                FVectors[0, 2] = value.Z;
+            }
+        }
+        /// <summary>
+        /// 坐标点数据
+        /// </summary>
+        public double[,] Vectors
+        {
+            get
+            {
+                return FVectors;
+            }
+            set
+            {
+                int Size = value.Length;
+                int ARowCount = value.GetUpperBound(0) + 1;
+                if ((!this.FFixedPointCount) || (Size == FVectors.Length))
+                {
+                    FVectors = new double[ARowCount, 3];
+                    Array.Copy(value, FVectors, value.Length);
+                }
+            }
+        }
+        /// <summary>
+        /// 是否受外部引用的影响
+        /// </summary>
+        public bool Relatived
+        {
+            get
+            {
+                return m_IsRelatived;
+            }
+            set
+            {
+                m_IsRelatived = value;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// 根据顶点计算范围
+        /// </summary>
+        /// <param name="Low"></param>
+        /// <param name="High"></param>
+        public void GetRangByVertex(out Point Low, out Point High)
+        {
+            Point ALow = new Point();
+            Point AHigh = new Point();
+            ALow.X = FVectors[0, 0];
+            ALow.Y = FVectors[0, 1];
+            AHigh.X = FVectors[0, 0];
+            AHigh.Y = FVectors[0, 1];
+            Low = ALow;
+            High = AHigh;
+            double X = FVectors[0, 0];
+            double Y = FVectors[0, 1];
+            for (int i = 0; i < FVectors.Length / 3; i++)
+            {
+                if (i > 0)
+                {
+                    X = FVectors[i, 0] + FVectors[0, 0];
+                    Y = FVectors[i, 1] + FVectors[0, 1];
+                }
+                Low.X = Math.Min(Low.X, X);
+                Low.Y = Math.Min(Low.Y, Y);
+                High.X = Math.Max(High.X, X);
+                High.Y = Math.Max(High.Y, Y);
+            }
+        }
+
+        /// <summary>
+        /// 获取相对原点换算后的矢量点
+        /// </summary>
+        /// <returns></returns>
+        public PointF[] S_GetVectors()
+        {
+            PointF[] v = new PointF[0];
+            for (int i = 0; i < FVectors.Length / 3; i++)
+            {
+                Array.Resize<PointF>(ref v, v.Length + 1);
+                if (i == 0)
+                {
+                    v[v.Length - 1].X = (float)FVectors[0, 0];
+                    v[v.Length - 1].Y = (float)FVectors[0, 1];
+                }
+                else
+                {
+                    v[v.Length - 1].X = (float)(FVectors[0, 0] + FVectors[i, 0]);
+                    v[v.Length - 1].Y = (float)(FVectors[0, 1] + FVectors[i, 1]);
+                }
+            }
+            return v;
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.Drawing;
+using System.IO;
+
+namespace TALDANEX.Entities.Geometries
+{
+    /// <summary>
+    /// 复合多边形
+    /// </summary>
+    [Serializable]
+    public class BoundaryGeometry: ComplexGeometry
+    {
+        private CollectionGeometry FHoles;
+
+        private Geometry FExterior;
+
+        protected override void DoAccept(GeometryVisitor AVisitor)
+        {
+            AVisitor.VisitBoundaryGeometries(this);
+        }
+
+        public BoundaryGeometry()
+        {
+            Initialize();
+        }
+
+        public void Initialize()
+        {
+            FHoles = new AreaGeometries();
+        }
+
+        protected override Geometry DoClone()
+        {
+            BoundaryGeometry LGeometry = new BoundaryGeometry();
+
+            LGeometry.FExterior = FExterior.Clone();
+            LGeometry.FHoles =  FHoles.Clone() as CollectionGeometry;
+
+            return LGeometry;
+        }
+
+        protected override GeometryType DoGetType()
+        {
+            return GeometryType.gtBoundaryGeometry;
+        }
+
+        protected override void DoSaveToStream(Stream AStream)
+        {
+            GeometryFactory LFactory = new GeometryFactory();
+            BinaryWriter LWriter = new BinaryWriter(AStream);
+
+            bool LHasExterior = FExterior != null;
+            LWriter.Write(LHasExterior);
+
+            if (LHasExterior)
+            {
+
+                LFactory.SaveGeometry(AStream, FExterior);
+            }
+
+            LFactory.SaveGeometry(AStream, FHoles);
+       }
+
+        protected override void DoLoadFromStream(Stream AStream)
+        {
+            GeometryFactory LFactory = new GeometryFactory();
+            BinaryReader LReader = new BinaryReader(AStream);
+            bool LHasExterior = LReader.ReadBoolean();
+
+            if (LHasExterior)
+            {
+                FExterior = LFactory.LoadGeometry(AStream);
+            }
+            else
+            {
+                FExterior = null;
+            }
+            FHoles = LFactory.LoadGeometry(AStream) as AreaGeometries;
+        }
+
+        /// <summary>
+        ///  外环,不能为空
+        /// </summary>
+        public Geometry Exterior 
+        {
+            get { return FExterior; }
+            set { FExterior = value; }
+        }
+
+        /// <summary>
+        ///  内环,可以为空
+        /// </summary>
+        public CollectionGeometry Holes { get { return FHoles; } }
+
+        protected override void DoGetMBR(out Point Low, out Point High)
+        {
+            FExterior.GetMBR(out Low, out High);
+
+            double LXMax, LXMin, LYMax, LYMin;
+            LXMax = Low.X;
+            LXMin = Low.Y;
+            LYMax = High.X;
+            LYMin = High.Y;
+
+            for (int i = 0; i < FHoles.Count; i++)
+            {
+                FHoles[i].GetMBR(out Low, out High);
+
+                LXMax = Math.Min(Low.X, LXMax);
+                LXMin = Math.Min(Low.Y, LXMin);
+                LYMax = Math.Max(High.X, LYMax);
+                LYMin = Math.Max(High.Y, LYMin);
+            }
+
+            Low.X = LXMax;
+            Low.Y = LXMin;
+            High.X = LYMax;
+            High.Y = LYMin;
+        }
+
+        protected override PointF[] DOGetVectors()
+        {
+            FExterior.GetVectors();
+            PointF[] LPoints = new PointF[0];
+
+            for (int i = 0; i < FExterior.GetVectors().Length; i++)
+            {
+                Array.Resize<PointF>(ref LPoints, LPoints.Length + 1);
+                LPoints[LPoints.Length - 1].X = FExterior.GetVectors()[i].X;
+                LPoints[LPoints.Length - 1].Y = FExterior.GetVectors()[i].Y;
+            }
+            for (int i = 0; i < FHoles.Count; i++)
+            {
+                FHoles[i].GetVectors();
+                for (int j = 0; j < FHoles[i].GetVectors().Length; j++)
+                {
+                    Array.Resize<PointF>(ref LPoints, LPoints.Length + 1);
+                    LPoints[LPoints.Length - 1].X = FHoles[i].GetVectors()[j].X;
+                    LPoints[LPoints.Length - 1].Y = FHoles[i].GetVectors()[j].Y;
+                }
+            }
+            return LPoints;
+        }
+    }
+}

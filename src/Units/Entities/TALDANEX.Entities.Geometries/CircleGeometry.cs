@@ -1,0 +1,139 @@
+using System;
+using System.Drawing;
+
+namespace TALDANEX.Entities.Geometries
+{
+    /// <summary>
+    /// 圆类(w3c标准)
+    /// </summary>
+    [Serializable]
+    public class CircleGeometry : SimpleGeometry
+    {
+        /// <summary>
+        /// 此方法需要被Clone()函数调用
+        /// </summary>
+        protected override SimpleGeometry NewGeometry()
+        {
+            return new CircleGeometry();
+        }
+
+        public CircleGeometry()
+        {
+            InitSimple(2, true);
+            FVectors[1, 0] = 1;
+        }
+
+        protected override void DoAccept(GeometryVisitor AVisitor)
+        {
+            AVisitor.VisitCircleGeometry(this);
+        }
+
+        protected override GeometryType DoGetType()
+        {
+            return GeometryType.gtCircleGeometry;
+        }
+
+        private double[] ANormal = new double[3];
+
+        /// <summary>
+        /// 圆心
+        /// </summary>
+        public Point Center
+        {
+            get
+            {
+                Point LPoint = new Point(FVectors, 0);
+                return LPoint;
+            }
+            set
+            {
+                FVectors[0, 0] = value.X;
+                FVectors[0, 1] = value.Y;
+                FVectors[0, 2] = value.Z;
+            }
+        }
+
+        /// <summary>
+        /// 半径,如果是椭圆,则矢量模为长轴或短轴长度,为0时则圆半径为0
+        /// </summary>
+        public double Radius
+        {
+            get { return Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]); }
+            set
+            {
+                double AMode = Radius;
+                if (AMode == 0)
+                {
+                    FVectors[1, 2] = value;
+                }
+                else
+                {
+                    AMode = value / AMode;
+                    FVectors[1, 0] = FVectors[1, 0] * AMode;
+                    FVectors[1, 1] = FVectors[1, 1] * AMode;
+                    FVectors[1, 2] = FVectors[1, 2] * AMode;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 平面法线
+        /// </summary>
+        public double[] Normal
+        {
+            get { return ANormal; }
+            set
+            {
+                if (value.Length != 3)
+                {
+                    throw (new Exception("DISP_E_BADVARTYPE"));
+                }
+                double[] AValue = new double[3];
+                AValue[0] = FVectors[1, 0];
+                AValue[1] = FVectors[1, 1];
+                AValue[2] = FVectors[1, 2];
+                double AMode = Math.Sqrt(AValue[0] * AValue[0] + AValue[1] * AValue[1] + AValue[2] * AValue[2]);
+                if (AMode == 0)
+                {
+                    throw (new Exception("DISP_E_OVERFLOW"));
+                }
+                AValue[0] = AValue[0] / AMode;
+                AValue[1] = AValue[1] / AMode;
+                AValue[2] = AValue[2] / AMode;
+                AMode = Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]);
+                FVectors[1, 0] = AValue[0] * AMode;
+                FVectors[1, 1] = AValue[1] * AMode;
+                FVectors[1, 2] = AValue[2] * AMode;
+                ANormal[0] = FVectors[1, 0];
+                ANormal[1] = FVectors[1, 1];
+                ANormal[2] = FVectors[1, 2];
+            }
+        }
+
+        protected override void DoGetMBR(out Point Low, out Point High)
+        {
+            Point LLow = new Point();
+            Point LHigh = new Point();
+            LLow.X = FVectors[0, 0];
+            LLow.Y = FVectors[0, 1];
+
+            LHigh.X = FVectors[0, 0];
+            LHigh.Y = FVectors[0, 1];
+
+            Low = LLow;
+            High = LHigh;
+
+            double LRadius = Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]);
+            Low.X = FVectors[0, 0] - LRadius;
+            Low.Y = FVectors[0, 1] - LRadius;
+
+            High.X = FVectors[0, 0] + LRadius;
+            High.Y = FVectors[0, 1] + LRadius;
+        }
+
+        protected override PointF[] DOGetVectors()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+    }
+}

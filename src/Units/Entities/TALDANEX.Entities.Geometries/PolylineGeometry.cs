@@ -1,0 +1,51 @@
+using System;
+using System.Drawing;
+
+namespace TALDANEX.Entities.Geometries
+{
+    /// <summary>
+    /// 折线类(w3c标准)
+    /// </summary>
+    [Serializable]
+    public class PolylineGeometry : SimpleGeometry
+    {
+
+        public PolylineGeometry()
+        {
+            InitSimple(0, false);
+        }
+
+        protected override SimpleGeometry NewGeometry()
+        {
+            return new PolylineGeometry();
+        }
+
+        protected override GeometryType DoGetType()
+        {
+            return GeometryType.gtPolylineGeometry;
+        }
+
+        protected override void DoAccept(GeometryVisitor AVisitor)
+        {
+            AVisitor.VisitPolyLineGeometry(this);
+        }
+
+        protected override void DoGetMBR(out Point Low, out Point High)
+        {
+            GetRangByVertex(out Low, out High);
+        }
+        protected override PointF[] DOGetVectors()
+        {
+            S_GetVectors();
+            PointF[] LPoints = new PointF[0];
+            
+            for (int i = 0; i < S_GetVectors().Length; i++)
+            {
+                Array.Resize<PointF>(ref LPoints, LPoints.Length + 1);
+                LPoints[LPoints.Length - 1].X = S_GetVectors()[i].X;
+                LPoints[LPoints.Length - 1].Y = S_GetVectors()[i].Y;
+            }
+            return LPoints;
+        }
+    }
+}
