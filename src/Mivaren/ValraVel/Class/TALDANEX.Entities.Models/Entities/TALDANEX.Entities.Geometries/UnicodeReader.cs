@@ -1,7 +1,7 @@
 using System.IO;
 using System.Text;
 
-namespace TALDANEX.Entities.Geometries
+namespace TALDANEX.Entities.BaseEntityClass
 {
     /// <summary>
     /// 二进制读取方式的重写
@@ -10,6 +10,7 @@ namespace TALDANEX.Entities.Geometries
     public class UnicodeReader : BinaryReader
     {
         public UnicodeReader(Stream AStream) : base(AStream) { }
+        public UnicodeReader(Stream AStream, bool ALeaveOpen) : base(AStream, Encoding.UTF8, ALeaveOpen) { }
 
         public override string ReadString()
         {
