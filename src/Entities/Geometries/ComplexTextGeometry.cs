@@ -25,7 +25,7 @@ namespace TALDANEX.Entities.Geometries
         {
             ComplexTextGeometry lTextCopy = (ComplexTextGeometry)base.DoClone();
             lTextCopy.FJustification = FJustification;
-            lTextCopy.FLabels = FLabels;
+            lTextCopy.FLabels = new List<string>(FLabels);
             return lTextCopy;
         }
 

@@ -89,9 +89,9 @@ namespace TALDANEX.Entities.Geometries
                     throw (new Exception("DISP_E_BADVARTYPE"));
                 }
                 double[] AValue = new double[3];
-                AValue[0] = FVectors[1, 0];
-                AValue[1] = FVectors[1, 1];
-                AValue[2] = FVectors[1, 2];
+                AValue[0] = value[0];
+                AValue[1] = value[1];
+                AValue[2] = value[2];
                 double AMode = Math.Sqrt(AValue[0] * AValue[0] + AValue[1] * AValue[1] + AValue[2] * AValue[2]);
                 if (AMode == 0)
                 {
@@ -133,7 +133,7 @@ namespace TALDANEX.Entities.Geometries
 
         protected override PointF[] DOGetVectors()
         {
-            throw new Exception("The method or operation is not implemented.");
+            return S_GetVectors();
         }
     }
 }

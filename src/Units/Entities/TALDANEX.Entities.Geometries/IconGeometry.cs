@@ -60,6 +60,7 @@ namespace TALDANEX.Entities.Geometries
 
         protected override void DoSaveToStream(System.IO.Stream AStream)
         {
+            base.DoSaveToStream(AStream);
             try
             {
                 System.IO.BinaryWriter LWriter = new System.IO.BinaryWriter(AStream);
@@ -77,6 +78,7 @@ namespace TALDANEX.Entities.Geometries
 
         protected override void DoLoadFromStream(System.IO.Stream AStream)
         {
+            base.DoLoadFromStream(AStream);
             try
             {
                 System.IO.BinaryReader LReader = new System.IO.BinaryReader(AStream);
@@ -95,6 +97,21 @@ namespace TALDANEX.Entities.Geometries
         protected override GeometryType DoGetType()
         {
             return GeometryType.gtIconGeometry;
+        }
+
+        protected override SimpleGeometry NewGeometry()
+        {
+            return new IconGeometry();
+        }
+
+        protected override Geometry DoClone()
+        {
+            IconGeometry LIcon = (IconGeometry)base.DoClone();
+            LIcon.m_Data = (byte[])m_Data?.Clone();
+            LIcon.m_Width = m_Width;
+            LIcon.m_Heigth = m_Heigth;
+            LIcon.m_ImageFormat = m_ImageFormat;
+            return LIcon;
         }
     }
 }
