@@ -34,6 +34,8 @@ namespace TALDANEX.Entities.Geometries.Tests
             PolylineGeometry LLoaded = new PolylineGeometry();
             LLoaded.LoadFromStream(LStream);
             Assert.Equal(LLine.Vectors, LLoaded.Vectors);
+            // a write that fails is not a save that worked
+            Assert.Throws<NotSupportedException>(() => LLine.SaveToStream(new MemoryStream(new byte[4])));
         }
 
         [Fact]
@@ -48,12 +50,15 @@ namespace TALDANEX.Entities.Geometries.Tests
             Assert.Equal(TextJustType.tjLeftBottom, LLoaded.Justification);
             Assert.Equal(0.5, LLoaded.Angle, 12);
             Assert.Equal(LText.Vectors, LLoaded.Vectors);
+            Assert.Equal("", ((TextGeometry)Helpers.RoundTrip(new TextGeometry())).TextLabel);
 
             ComplexTextGeometry LComplex = new ComplexTextGeometry();
             LComplex.Justification = TextJustType.tjRightCenter;
             LComplex.Origin = new Point(8, 9, 0);
+            LComplex.TextLabels.AddRange(new[] { "一", "Two" });
             ComplexTextGeometry LComplexLoaded = (ComplexTextGeometry)Helpers.RoundTrip(LComplex);
             Assert.Equal(TextJustType.tjRightCenter, LComplexLoaded.Justification);
+            Assert.Equal(new[] { "一", "Two" }, LComplexLoaded.TextLabels);
             Assert.Equal(LComplex.Vectors, LComplexLoaded.Vectors);
         }
 
@@ -109,6 +114,17 @@ namespace TALDANEX.Entities.Geometries.Tests
             Assert.Equal((16, 8, ImageFormatEnum.Png), (LLoaded.Width, LLoaded.Heigth, LLoaded.ImageFormat));
             Assert.Equal((7.0, 7.0, 0.0), (LLoaded.Center.X, LLoaded.Center.Y, LLoaded.Center.Z));
             Helpers.AssertMBR(LLoaded, 7, 7, 7, 7);
+
+            IconGeometry LBlank = new IconGeometry();
+            LBlank.Width = 4;
+            IconGeometry LBlankLoaded = (IconGeometry)Helpers.RoundTrip(LBlank);
+            Assert.Equal((0, 4), (LBlankLoaded.Data.Length, LBlankLoaded.Width));
+
+            MemoryStream LStream = new MemoryStream();
+            Helpers.Factory.SaveGeometry(LStream, LIcon);
+            LStream.SetLength(LStream.Length - 4);
+            LStream.Position = 0;
+            Assert.Throws<EndOfStreamException>(() => Helpers.Factory.LoadGeometry(LStream));
         }
 
         [Fact]
@@ -180,8 +196,9 @@ namespace TALDANEX.Entities.Geometries.Tests
             foreach (GeometryType LType in Helpers.AllTypes())
             {
                 Geometry LGeometry = Helpers.Factory.CreateGeometry(LType);
+                // a style geometry with neither geometry nor style
                 if (LGeometry is StyleGeometry LStyled)
-                    LStyled.geometry = new PolylineGeometry();
+                    LStyled.style = null;
                 if (LGeometry is BoundaryGeometry LBoundary)
                     LBoundary.Exterior = new PolygonGeometry();
                 Geometry LCopy = LGeometry.Clone();

@@ -46,10 +46,11 @@ namespace TALDANEX.Entities.Geometries.Tests
         public void Circle_RadiusRescalesAndNormalTurnsTheRadiusVector()
         {
             CircleGeometry LCircle = new CircleGeometry();
+            Assert.Equal(new double[] { 1, 0, 0 }, LCircle.Normal);
             LCircle.Radius = 3;
             Assert.Equal(new double[] { 3, 0, 0 }, Row(LCircle, 1));
             LCircle.Normal = new double[] { 0, 0, 5 };
-            Assert.Equal(new double[] { 0, 0, 3 }, LCircle.Normal);
+            Assert.Equal(new double[] { 0, 0, 1 }, LCircle.Normal);
             Assert.Equal(new double[] { 0, 0, 3 }, Row(LCircle, 1));
             Assert.Equal(3, LCircle.Radius);
         }

@@ -34,12 +34,19 @@ namespace TALDANEX.Entities.Geometries
             base.DoLoadFromStream(AStream);
             BinaryReader lReader = new BaseEntityClass.UnicodeReader(AStream, true);
             FJustification = (TextJustType)lReader.ReadInt32();
+            int lCount = lReader.ReadInt32();
+            FLabels.Clear();
+            for (int i = 0; i < lCount; i++)
+                FLabels.Add(lReader.ReadString());
         }
         protected override void DoSaveToStream(Stream AStream)
         {
             base.DoSaveToStream(AStream);
             BinaryWriter lWriter = new BaseEntityClass.UnicodeWriter(AStream);
             lWriter.Write((Int32)FJustification);
+            lWriter.Write(FLabels.Count);
+            foreach (string lLabel in FLabels)
+                lWriter.Write(lLabel);
         }
 
         public TextJustType Justification

@@ -85,6 +85,7 @@ namespace TALDANEX.Entities.Geometries
             }
             catch
             {
+                throw;
             }
         }
         public override void LoadFromStream(Stream AStream)

@@ -69,6 +69,7 @@ namespace TALDANEX.Entities.Geometries
             }
             catch
             {
+                throw;
             }
         }
 

@@ -81,7 +81,13 @@ namespace TALDANEX.Entities.Geometries
         /// </summary>
         public double[] Normal
         {
-            get { return ANormal; }
+            get
+            {
+                double AMode = Radius;
+                for (int i = 0; i < 3; i++)
+                    ANormal[i] = FVectors[1, i] / AMode;
+                return ANormal;
+            }
             set
             {
                 if (value.Length != 3)
@@ -104,9 +110,9 @@ namespace TALDANEX.Entities.Geometries
                 FVectors[1, 0] = AValue[0] * AMode;
                 FVectors[1, 1] = AValue[1] * AMode;
                 FVectors[1, 2] = AValue[2] * AMode;
-                ANormal[0] = FVectors[1, 0];
-                ANormal[1] = FVectors[1, 1];
-                ANormal[2] = FVectors[1, 2];
+                ANormal[0] = AValue[0];
+                ANormal[1] = AValue[1];
+                ANormal[2] = AValue[2];
             }
         }
 

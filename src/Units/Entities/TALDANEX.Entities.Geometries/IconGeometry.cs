@@ -65,15 +65,15 @@ namespace TALDANEX.Entities.Geometries
             {
                 System.IO.BinaryWriter LWriter = new System.IO.BinaryWriter(AStream);
 
-                int Length = m_Data.Length;
+                int Length = m_Data == null ? 0 : m_Data.Length;
                 LWriter.Write(Length);              //存储图形数据数据长度
-                LWriter.Write(m_Data);                //存储图形数据
+                LWriter.Write(m_Data ?? new byte[0]); //存储图形数据
 
                 LWriter.Write(m_Width);
                 LWriter.Write(m_Heigth);
                 LWriter.Write((int)m_ImageFormat);
             }
-            catch { }
+            catch { throw; }
         }
 
         protected override void DoLoadFromStream(System.IO.Stream AStream)
@@ -91,7 +91,7 @@ namespace TALDANEX.Entities.Geometries
                 m_Heigth = LReader.ReadInt32();
                 m_ImageFormat = (ImageFormatEnum)LReader.ReadInt32();
             }
-            catch { }
+            catch { throw; }
         }
 
         protected override GeometryType DoGetType()

@@ -11,8 +11,12 @@ namespace TALDANEX.Entities.BaseEntityClass
     {
         public UnicodeWriter(Stream AStream) : base(AStream) { }
 
+        /// <summary>
+        /// 写入字符数与UTF-16字节; 空引用写作空串
+        /// </summary>
         public override void Write(string AValue)
         {
+            AValue = AValue ?? string.Empty;
             base.Write(AValue.Length);
             base.Write(Encoding.Unicode.GetBytes(AValue));
         }
