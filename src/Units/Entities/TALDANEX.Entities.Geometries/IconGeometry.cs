@@ -65,9 +65,10 @@ namespace TALDANEX.Entities.Geometries
             {
                 System.IO.BinaryWriter LWriter = new System.IO.BinaryWriter(AStream);
 
-                int Length = m_Data == null ? 0 : m_Data.Length;
+                byte[] LData = m_Data ?? new byte[0];
+                int Length = LData.Length;
                 LWriter.Write(Length);              //存储图形数据数据长度
-                LWriter.Write(m_Data ?? new byte[0]); //存储图形数据
+                LWriter.Write(LData);                //存储图形数据
 
                 LWriter.Write(m_Width);
                 LWriter.Write(m_Heigth);
