@@ -96,26 +96,26 @@ namespace TALDANEX.Entities.Geometries
         {
             FExterior.GetMBR(out Low, out High);
 
-            double LXMax, LXMin, LYMax, LYMin;
-            LXMax = Low.X;
-            LXMin = Low.Y;
-            LYMax = High.X;
-            LYMin = High.Y;
+            double LXMin, LYMin, LXMax, LYMax;
+            LXMin = Low.X;
+            LYMin = Low.Y;
+            LXMax = High.X;
+            LYMax = High.Y;
 
             for (int i = 0; i < FHoles.Count; i++)
             {
                 FHoles[i].GetMBR(out Low, out High);
 
-                LXMax = Math.Min(Low.X, LXMax);
-                LXMin = Math.Min(Low.Y, LXMin);
-                LYMax = Math.Max(High.X, LYMax);
-                LYMin = Math.Max(High.Y, LYMin);
+                LXMin = Math.Min(Low.X, LXMin);
+                LYMin = Math.Min(Low.Y, LYMin);
+                LXMax = Math.Max(High.X, LXMax);
+                LYMax = Math.Max(High.Y, LYMax);
             }
 
-            Low.X = LXMax;
-            Low.Y = LXMin;
-            High.X = LYMax;
-            High.Y = LYMin;
+            Low.X = LXMin;
+            Low.Y = LYMin;
+            High.X = LXMax;
+            High.Y = LYMax;
         }
 
         protected override PointF[] DOGetVectors()
