@@ -105,7 +105,7 @@ namespace TALDANEX.Entities.Geometries
              if (ItemCheck(AItem))
                  FList.Add(AItem);
              else
-                 throw new Exception(string.Format("不接受{0}类型",nameof(AItem)));
+                 throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_TYPENOTACCEPT, nameof(AItem)));
         }
         /// <summary>
         /// 清除集合中的所有数据
@@ -156,7 +156,7 @@ namespace TALDANEX.Entities.Geometries
             if (ItemCheck(AItem))
                 FList.Insert(Aindex, AItem);
             else
-                throw new Exception(string.Format("不接受{0}类型", nameof(AItem)+"."+nameof(AItem.GType)));
+                throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_TYPENOTACCEPT, nameof(AItem)+"."+nameof(AItem.GType)));
         }
         #endregion
         /// <summary>

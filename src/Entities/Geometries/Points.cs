@@ -46,7 +46,7 @@ namespace TALDANEX.Entities.Geometries
                 }
                 else
                 {
-                    throw new Exception(string.Format("下标{0}越界", "Index"));
+                    throw new Exception(string.Format(ErrorDef.STR_E_LIST_OUTOFBOUND, "Index"));
                 }
             }
         }
@@ -62,7 +62,7 @@ namespace TALDANEX.Entities.Geometries
             }
             else
             {
-                throw new Exception(string.Format("{0}类型不能改变点数", "Points"));
+                throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_FIXPOINTCOUNT, "Points"));
             }
         }
 
@@ -104,7 +104,7 @@ namespace TALDANEX.Entities.Geometries
             }
             else
             {
-                throw new Exception(string.Format("{0}类型不能改变点数", "Index"));
+                throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_FIXPOINTCOUNT, "Index"));
             }
         }
 
@@ -155,7 +155,7 @@ namespace TALDANEX.Entities.Geometries
             }
             else
             {
-                throw new Exception(string.Format("{0}类型不能改变点数", "AtIndex"));
+                throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_FIXPOINTCOUNT, "AtIndex"));
             }
         }
     }

@@ -46,7 +46,7 @@ namespace TALDANEX.Entities.Geometries
             }
             else
             {
-                throw new Exception(string.Format("不接受{0}类型",nameof(SimpleGeometry)));
+                throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_TYPENOTACCEPT, nameof(SimpleGeometry)));
             }
 
 
@@ -89,7 +89,7 @@ namespace TALDANEX.Entities.Geometries
                 FVectors[i, 2] = AReader.ReadDouble();
             }
             if ((AOldSize != ASize) && FFixedPointCount)
-                throw new Exception(string.Format("{0}类型不能改变点数", nameof(SimpleGeometry)));
+                throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_FIXPOINTCOUNT, nameof(SimpleGeometry)));
         }
 
         protected override Geometry DoClone()
