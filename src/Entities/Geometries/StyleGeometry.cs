@@ -59,8 +59,8 @@ namespace TALDANEX.Entities.Geometries
         protected override Geometry DoClone()
         {
             StyleGeometry SG = new StyleGeometry();
-            SG.FGeometry = this.FGeometry?.Clone() as Geometry;
-            SG.FStyle = this.FStyle?.Clone() as Style;
+            SG.FGeometry = this.FGeometry?.Clone();
+            SG.FStyle = this.FStyle?.Clone();
             return SG;
         }
         #region  实现抽象方法

@@ -87,8 +87,8 @@ namespace TALDANEX.Entities.Geometries
             for (int i = 0; i < this.S_GetVectors().Length; i++)
             {
                 System.Array.Resize(ref pf, pf.Length + 1);
-                pf[pf.Length - 1].X = (float)this.S_GetVectors()[i].X;
-                pf[pf.Length - 1].Y = (float)this.S_GetVectors()[i].Y;
+                pf[pf.Length - 1].X = this.S_GetVectors()[i].X;
+                pf[pf.Length - 1].Y = this.S_GetVectors()[i].Y;
             }
             return pf;
         }
