@@ -102,7 +102,6 @@ namespace TALDANEX.Entities.Geometries
         
         protected override PointF[] DOGetVectors()
         {
-            S_GetVectors();
             PointF[] v = new PointF[0];
             for (int i = 0; i < S_GetVectors().Length; i++)
             {

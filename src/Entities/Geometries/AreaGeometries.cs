@@ -56,7 +56,6 @@ namespace TALDANEX.Entities.Geometries
 
             for (int i = 0; i < Count; i++)
             {
-                this[i].GetVectors();
                 for (int j = 0; j < this[i].GetVectors().Length; j++)
                 {
                     Array.Resize<PointF>(ref v, v.Length + 1);

@@ -120,7 +120,6 @@ namespace TALDANEX.Entities.Geometries
 
         protected override PointF[] DOGetVectors()
         {
-            FExterior.GetVectors();
             PointF[] LPoints = new PointF[0];
 
             for (int i = 0; i < FExterior.GetVectors().Length; i++)
@@ -131,7 +130,6 @@ namespace TALDANEX.Entities.Geometries
             }
             for (int i = 0; i < FHoles.Count; i++)
             {
-                FHoles[i].GetVectors();
                 for (int j = 0; j < FHoles[i].GetVectors().Length; j++)
                 {
                     Array.Resize<PointF>(ref LPoints, LPoints.Length + 1);

@@ -82,7 +82,6 @@ namespace TALDANEX.Entities.Geometries
         }
         protected override PointF[] DOGetVectors()
         {
-            this.S_GetVectors();
             System.Drawing.PointF[] pf = new System.Drawing.PointF[0];
             for (int i = 0; i < this.S_GetVectors().Length; i++)
             {

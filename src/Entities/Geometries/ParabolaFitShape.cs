@@ -30,7 +30,6 @@ namespace TALDANEX.Entities.Geometries
         }
         protected override System.Drawing.PointF[] DOGetVectors()
         {
-            this.S_GetVectors();
             System.Drawing.PointF[] pf = new System.Drawing.PointF[0];
             for (int i = 0; i < this.S_GetVectors().Length; i++)
             {

@@ -60,7 +60,6 @@ namespace TALDANEX.Entities.Geometries
             PointF[] LPoints = new PointF[0];
             for (int i = 0; i < Count; i++)
             {
-                this[i].GetVectors();
                 for (int j = 0; j < this[i].GetVectors().Length; j++)
                 {
                     Array.Resize<PointF>(ref LPoints, LPoints.Length + 1);

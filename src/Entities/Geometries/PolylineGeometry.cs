@@ -36,7 +36,6 @@ namespace TALDANEX.Entities.Geometries
         }
         protected override PointF[] DOGetVectors()
         {
-            S_GetVectors();
             PointF[] LPoints = new PointF[0];
             
             for (int i = 0; i < S_GetVectors().Length; i++)

@@ -103,7 +103,6 @@ namespace TALDANEX.Entities.Geometries
 
             for (int i = 0; i < FExteriors.Count; i++)
             {
-                FExteriors[i].GetVectors();
                 for (int j = 0; j < FExteriors[i].GetVectors().Length; j++)
                 {
                     Array.Resize<PointF>(ref v, v.Length + 1);
@@ -113,7 +112,6 @@ namespace TALDANEX.Entities.Geometries
             }
             for (int i = 0; i < FHoles.Count; i++)
             {
-                FHoles[i].GetVectors();
                 for (int j = 0; j < FHoles[i].GetVectors().Length; j++)
                 {
                     Array.Resize<PointF>(ref v, v.Length + 1);

@@ -120,7 +120,6 @@ namespace TALDANEX.Entities.Geometries
 
         protected override PointF[] DOGetVectors()
         {
-            FGeometry.GetVectors();
             PointF[] v = new PointF[0];
             for (int j = 0; j < FGeometry.GetVectors().Length; j++)
             {
