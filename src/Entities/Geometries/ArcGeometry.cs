@@ -33,8 +33,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point StartPoint = new Point(FVectors, 0);
-                return StartPoint;
+                return new Point(FVectors, 0);
             }
             set
             {
@@ -50,8 +49,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point SecondPoint = new Point(FVectors, 1);
-                return SecondPoint;
+                return new Point(FVectors, 1);
             }
             set
             {
@@ -67,8 +65,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point EndPoint = new Point(FVectors, 2);
-                return EndPoint;
+                return new Point(FVectors, 2);
             }
             set
             {

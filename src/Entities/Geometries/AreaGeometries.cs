@@ -11,8 +11,7 @@ namespace TALDANEX.Entities.Geometries
     {
         protected override bool ItemCheck(Geometry AItem)
         {
-            bool AResult = GetGeometryTopoType(AItem) == GeometryTopoType.gttArea;
-            return AResult;
+            return GetGeometryTopoType(AItem) == GeometryTopoType.gttArea;
         }
         protected override CollectionGeometry NewGeometry()
         {

@@ -42,8 +42,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point LPoint = new Point(FVectors, 0);
-                return LPoint;
+                return new Point(FVectors, 0);
             }
             set
             {

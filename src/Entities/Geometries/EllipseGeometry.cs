@@ -32,8 +32,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point p = new Point(FVectors , 0);
-                return p;
+                return new Point(FVectors, 0);
             }
             set
             {
@@ -49,8 +48,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point p = new Point(FVectors , 1);
-                return p;
+                return new Point(FVectors, 1);
             }
             set
             {
@@ -66,8 +64,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point p = new Point(FVectors , 2);
-                return p;
+                return new Point(FVectors, 2);
             }
             set
             {

@@ -36,8 +36,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point LPoint = new Point(FVectors, 0);
-                return LPoint;
+                return new Point(FVectors, 0);
             }
             set
             {
@@ -54,8 +53,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point LPoint = new Point(FVectors, 1);
-                return LPoint;
+                return new Point(FVectors, 1);
             }
             set
             {
@@ -72,8 +70,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point LPoint = new Point(FVectors, 2);
-                return LPoint;
+                return new Point(FVectors, 2);
             }
             set
             {
@@ -90,8 +87,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point LPoint = new Point(FVectors, 3);
-                return LPoint;
+                return new Point(FVectors, 3);
             }
             set
             {
@@ -108,8 +104,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point LPoint = new Point(FVectors, 4);
-                return LPoint;
+                return new Point(FVectors, 4);
             }
             set
             {

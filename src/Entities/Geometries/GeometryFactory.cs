@@ -105,10 +105,8 @@ namespace TALDANEX.Entities.Geometries
         /// <param name="AGeometry">几何体</param>
         public void SaveGeometry(Stream AStream, Geometry AGeometry)
         {
-            GeometryType LType;
-            LType = AGeometry.GType;
             BinaryWriter LWriter = new BinaryWriter(AStream);
-            LWriter.Write((int)LType);
+            LWriter.Write((int)AGeometry.GType);
 
             AGeometry.SaveToStream(AStream);
         }

@@ -11,8 +11,7 @@ namespace TALDANEX.Entities.Geometries
     {
         protected override bool ItemCheck(Geometry AItem)
         {
-            bool AResult = GetGeometryTopoType(AItem) == GeometryTopoType.gttLine;
-            return AResult;
+            return GetGeometryTopoType(AItem) == GeometryTopoType.gttLine;
         }
         protected override CollectionGeometry NewGeometry()
         {

@@ -37,8 +37,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point Center = new Point(FVectors, 0);
-                return Center;
+                return new Point(FVectors, 0);
             }
             set
             {
@@ -54,8 +53,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point PrimaryPoint = new Point(FVectors, 2);
-                return PrimaryPoint;
+                return new Point(FVectors, 2);
             }
             set
             {
@@ -71,8 +69,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point PrimaryPoint = new Point(FVectors, 1);
-                return PrimaryPoint;
+                return new Point(FVectors, 1);
             }
             set
             {

@@ -107,8 +107,7 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                Point Origin = new Point(FVectors, 0);
-                return Origin;
+                return new Point(FVectors, 0);
             }
             set
             {
