@@ -14,9 +14,9 @@ namespace TALDANEX.Entities.BaseEntityClass
 
         public override string ReadString()
         {
-            int Alength = base.ReadInt32() * 2;
-            byte[] buffer = base.ReadBytes(Alength);
-            return Encoding.Unicode.GetString(buffer, 0, Alength);
+            int LLength = base.ReadInt32() * 2;
+            byte[] LBuffer = base.ReadBytes(LLength);
+            return Encoding.Unicode.GetString(LBuffer, 0, LLength);
         }
         /// <summary>
         /// 读取而进制文本框中的bool值，可以突破byte值不为0，1的现象

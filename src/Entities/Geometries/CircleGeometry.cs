@@ -60,17 +60,17 @@ namespace TALDANEX.Entities.Geometries
             get { return Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]); }
             set
             {
-                double AMode = Radius;
-                if (AMode == 0)
+                double LModulus = Radius;
+                if (LModulus == 0)
                 {
                     FVectors[1, 2] = value;
                 }
                 else
                 {
-                    AMode = value / AMode;
-                    FVectors[1, 0] = FVectors[1, 0] * AMode;
-                    FVectors[1, 1] = FVectors[1, 1] * AMode;
-                    FVectors[1, 2] = FVectors[1, 2] * AMode;
+                    LModulus = value / LModulus;
+                    FVectors[1, 0] = FVectors[1, 0] * LModulus;
+                    FVectors[1, 1] = FVectors[1, 1] * LModulus;
+                    FVectors[1, 2] = FVectors[1, 2] * LModulus;
                 }
             }
         }
@@ -82,9 +82,9 @@ namespace TALDANEX.Entities.Geometries
         {
             get
             {
-                double AMode = Radius;
+                double LModulus = Radius;
                 for (int i = 0; i < 3; i++)
-                    ANormal[i] = FVectors[1, i] / AMode;
+                    ANormal[i] = FVectors[1, i] / LModulus;
                 return ANormal;
             }
             set
@@ -93,25 +93,25 @@ namespace TALDANEX.Entities.Geometries
                 {
                     throw (new Exception("DISP_E_BADVARTYPE"));
                 }
-                double[] AValue = new double[3];
-                AValue[0] = value[0];
-                AValue[1] = value[1];
-                AValue[2] = value[2];
-                double AMode = Math.Sqrt(AValue[0] * AValue[0] + AValue[1] * AValue[1] + AValue[2] * AValue[2]);
-                if (AMode == 0)
+                double[] LValue = new double[3];
+                LValue[0] = value[0];
+                LValue[1] = value[1];
+                LValue[2] = value[2];
+                double LModulus = Math.Sqrt(LValue[0] * LValue[0] + LValue[1] * LValue[1] + LValue[2] * LValue[2]);
+                if (LModulus == 0)
                 {
                     throw (new Exception("DISP_E_OVERFLOW"));
                 }
-                AValue[0] = AValue[0] / AMode;
-                AValue[1] = AValue[1] / AMode;
-                AValue[2] = AValue[2] / AMode;
-                AMode = Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]);
-                FVectors[1, 0] = AValue[0] * AMode;
-                FVectors[1, 1] = AValue[1] * AMode;
-                FVectors[1, 2] = AValue[2] * AMode;
-                ANormal[0] = AValue[0];
-                ANormal[1] = AValue[1];
-                ANormal[2] = AValue[2];
+                LValue[0] = LValue[0] / LModulus;
+                LValue[1] = LValue[1] / LModulus;
+                LValue[2] = LValue[2] / LModulus;
+                LModulus = Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]);
+                FVectors[1, 0] = LValue[0] * LModulus;
+                FVectors[1, 1] = LValue[1] * LModulus;
+                FVectors[1, 2] = LValue[2] * LModulus;
+                ANormal[0] = LValue[0];
+                ANormal[1] = LValue[1];
+                ANormal[2] = LValue[2];
             }
         }
 

@@ -170,28 +170,28 @@ namespace TALDANEX.Entities.Geometries
         protected abstract CollectionGeometry NewGeometry();
         protected override Geometry DoClone()
         {
-           CollectionGeometry AGeometry=NewGeometry();
+           CollectionGeometry LGeometry=NewGeometry();
            for (int i = 0; i < FList.Count;i++)
-                AGeometry.Append(FList[i].Clone());
-            return AGeometry;
+                LGeometry.Append(FList[i].Clone());
+            return LGeometry;
         }
         protected override void DoSaveToStream(Stream AStream)
         {
-            int FCount = Count;
-            BinaryWriter AWrite = new BinaryWriter(AStream);
-            AWrite.Write(FCount);
-            GeometryFactory AFact = new GeometryFactory();
-            for (int i = 0; i < FCount; i++)
-                AFact.SaveGeometry(AStream,this[i]);
+            int LCount = Count;
+            BinaryWriter LWriter = new BinaryWriter(AStream);
+            LWriter.Write(LCount);
+            GeometryFactory LFactory = new GeometryFactory();
+            for (int i = 0; i < LCount; i++)
+                LFactory.SaveGeometry(AStream,this[i]);
         }
 
         protected override void DoLoadFromStream(Stream AStream)
         {
-            BinaryReader AReader = new BinaryReader(AStream);
-            int FCount =AReader.ReadInt32();
-             GeometryFactory AFact = new GeometryFactory();
-            for (int i = 0; i < FCount;i++ )
-                 Append(AFact.LoadGeometry(AStream));
+            BinaryReader LReader = new BinaryReader(AStream);
+            int LCount =LReader.ReadInt32();
+             GeometryFactory LFactory = new GeometryFactory();
+            for (int i = 0; i < LCount;i++ )
+                 Append(LFactory.LoadGeometry(AStream));
         }
     }
 }

@@ -23,30 +23,30 @@ namespace TALDANEX.Entities.Geometries
 
         protected override Geometry DoClone()
         {
-            ComplexTextGeometry lTextCopy = (ComplexTextGeometry)base.DoClone();
-            lTextCopy.FJustification = FJustification;
-            lTextCopy.FLabels = new List<string>(FLabels);
-            return lTextCopy;
+            ComplexTextGeometry LTextCopy = (ComplexTextGeometry)base.DoClone();
+            LTextCopy.FJustification = FJustification;
+            LTextCopy.FLabels = new List<string>(FLabels);
+            return LTextCopy;
         }
 
         protected override void DoLoadFromStream(Stream AStream)
         {
             base.DoLoadFromStream(AStream);
-            BinaryReader lReader = new BaseEntityClass.UnicodeReader(AStream, true);
-            FJustification = (TextJustType)lReader.ReadInt32();
-            int lCount = lReader.ReadInt32();
+            BinaryReader LReader = new BaseEntityClass.UnicodeReader(AStream, true);
+            FJustification = (TextJustType)LReader.ReadInt32();
+            int LCount = LReader.ReadInt32();
             FLabels.Clear();
-            for (int i = 0; i < lCount; i++)
-                FLabels.Add(lReader.ReadString());
+            for (int i = 0; i < LCount; i++)
+                FLabels.Add(LReader.ReadString());
         }
         protected override void DoSaveToStream(Stream AStream)
         {
             base.DoSaveToStream(AStream);
-            BinaryWriter lWriter = new BaseEntityClass.UnicodeWriter(AStream);
-            lWriter.Write((Int32)FJustification);
-            lWriter.Write(FLabels.Count);
-            foreach (string lLabel in FLabels)
-                lWriter.Write(lLabel);
+            BinaryWriter LWriter = new BaseEntityClass.UnicodeWriter(AStream);
+            LWriter.Write((Int32)FJustification);
+            LWriter.Write(FLabels.Count);
+            foreach (string LLabel in FLabels)
+                LWriter.Write(LLabel);
         }
 
         public TextJustType Justification

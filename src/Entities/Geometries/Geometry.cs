@@ -76,11 +76,11 @@ namespace TALDANEX.Entities.Geometries
         }
         public override void SaveToStream(Stream AStream)
         {
-            GeometryType  AGeometryType = this.GType;
-            BinaryWriter AWriter =new BinaryWriter(AStream);
+            GeometryType  LGeometryType = this.GType;
+            BinaryWriter LWriter =new BinaryWriter(AStream);
             try
             {
-                AWriter.Write((int)AGeometryType);
+                LWriter.Write((int)LGeometryType);
                 DoSaveToStream(AStream);
             }
             catch
@@ -91,9 +91,9 @@ namespace TALDANEX.Entities.Geometries
         public override void LoadFromStream(Stream AStream)
         {
            
-            BinaryReader AReader = new BinaryReader(AStream);
-            GeometryType AGeometryType = (GeometryType)AReader.ReadInt32();
-            if (AGeometryType != GType)
+            BinaryReader LReader = new BinaryReader(AStream);
+            GeometryType LGeometryType = (GeometryType)LReader.ReadInt32();
+            if (LGeometryType != GType)
                 throw new Exception(" STG_E_READFAULT");
             DoLoadFromStream(AStream);
         }

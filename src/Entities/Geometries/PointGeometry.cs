@@ -67,11 +67,11 @@ namespace TALDANEX.Entities.Geometries
         }
         protected override void DoGetMBR(out Point Low, out Point High)
         {
-            Point APoint = new Point();
-            APoint.X = FVectors[1, 0] + FVectors[0, 0];
-            APoint.Y = FVectors[1, 1] + FVectors[0, 1];
-            Low = APoint;
-            High = APoint;
+            Point LPoint = new Point();
+            LPoint.X = FVectors[1, 0] + FVectors[0, 0];
+            LPoint.Y = FVectors[1, 1] + FVectors[0, 1];
+            Low = LPoint;
+            High = LPoint;
 
         }
 

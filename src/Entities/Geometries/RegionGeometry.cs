@@ -52,10 +52,10 @@ namespace TALDANEX.Entities.Geometries
         }
         protected override Geometry DoClone()
         {
-            RegionGeometry ARegion =new RegionGeometry();
-            ARegion.FExteriors = FExteriors.Clone() as CollectionGeometry;
-            ARegion.FHoles = FHoles.Clone() as CollectionGeometry;
-            return ARegion;
+            RegionGeometry LRegion =new RegionGeometry();
+            LRegion.FExteriors = FExteriors.Clone() as CollectionGeometry;
+            LRegion.FHoles = FHoles.Clone() as CollectionGeometry;
+            return LRegion;
         }
 
         protected override void DoAccept(GeometryVisitor AVisitor)

@@ -55,16 +55,16 @@ namespace TALDANEX.Entities.Geometries
         protected override void DoSaveToStream(Stream AStream)
         { 
             
-            int ASize=FVectors.GetLength(0);
-            BinaryWriter Barray = new BinaryWriter(AStream);
+            int LSize=FVectors.GetLength(0);
+            BinaryWriter LWriter = new BinaryWriter(AStream);
             try
             {
-                 Barray.Write(ASize);
-                for (int i = 0; i < ASize; i++)
+                 LWriter.Write(LSize);
+                for (int i = 0; i < LSize; i++)
                 {
-                     Barray.Write(FVectors[i, 0]);
-                     Barray.Write(FVectors[i, 1]);
-                    Barray.Write(FVectors[i, 2]);
+                     LWriter.Write(FVectors[i, 0]);
+                     LWriter.Write(FVectors[i, 1]);
+                    LWriter.Write(FVectors[i, 2]);
                 }
             }
             catch
@@ -75,28 +75,28 @@ namespace TALDANEX.Entities.Geometries
 
         protected override void DoLoadFromStream(Stream AStream)
         {
-            int ASize;
-            int AOldSize = FVectors.GetUpperBound(0) + 1;
-            BinaryReader AReader = new BinaryReader(AStream);
-            ASize = AReader.ReadInt32();
-            if (ASize < 0 || (AStream.CanSeek && (long)ASize * 3 * sizeof(double) > AStream.Length - AStream.Position))
+            int LSize;
+            int LOldSize = FVectors.GetUpperBound(0) + 1;
+            BinaryReader LReader = new BinaryReader(AStream);
+            LSize = LReader.ReadInt32();
+            if (LSize < 0 || (AStream.CanSeek && (long)LSize * 3 * sizeof(double) > AStream.Length - AStream.Position))
                 throw new Exception(" STG_E_READFAULT");
-            FVectors = new double[ASize, 3];
-            for (int i = 0; i < ASize; i++)
+            FVectors = new double[LSize, 3];
+            for (int i = 0; i < LSize; i++)
             {
-                FVectors[i, 0] = AReader.ReadDouble();
-                FVectors[i, 1] = AReader.ReadDouble();
-                FVectors[i, 2] = AReader.ReadDouble();
+                FVectors[i, 0] = LReader.ReadDouble();
+                FVectors[i, 1] = LReader.ReadDouble();
+                FVectors[i, 2] = LReader.ReadDouble();
             }
-            if ((AOldSize != ASize) && FFixedPointCount)
+            if ((LOldSize != LSize) && FFixedPointCount)
                 throw new Exception(string.Format(ErrorDef.STR_E_GEOMETRY_FIXPOINTCOUNT, nameof(SimpleGeometry)));
         }
 
         protected override Geometry DoClone()
         {
-            SimpleGeometry AGeometry = NewGeometry();
-            AGeometry.CopyVectors(FVectors);
-            return AGeometry;
+            SimpleGeometry LGeometry = NewGeometry();
+            LGeometry.CopyVectors(FVectors);
+            return LGeometry;
         }
 
         #region 公共属性
@@ -128,10 +128,10 @@ namespace TALDANEX.Entities.Geometries
             set
             {
                 int Size = value.Length;
-                int ARowCount = value.GetUpperBound(0) + 1;
+                int LRowCount = value.GetUpperBound(0) + 1;
                 if ((!this.FFixedPointCount) || (Size == FVectors.Length))
                 {
-                    FVectors = new double[ARowCount, 3];
+                    FVectors = new double[LRowCount, 3];
                     Array.Copy(value, FVectors, value.Length);
                 }
             }
@@ -159,14 +159,14 @@ namespace TALDANEX.Entities.Geometries
         /// <param name="High"></param>
         public void GetRangByVertex(out Point Low, out Point High)
         {
-            Point ALow = new Point();
-            Point AHigh = new Point();
-            ALow.X = FVectors[0, 0];
-            ALow.Y = FVectors[0, 1];
-            AHigh.X = FVectors[0, 0];
-            AHigh.Y = FVectors[0, 1];
-            Low = ALow;
-            High = AHigh;
+            Point LLow = new Point();
+            Point LHigh = new Point();
+            LLow.X = FVectors[0, 0];
+            LLow.Y = FVectors[0, 1];
+            LHigh.X = FVectors[0, 0];
+            LHigh.Y = FVectors[0, 1];
+            Low = LLow;
+            High = LHigh;
             double X = FVectors[0, 0];
             double Y = FVectors[0, 1];
             for (int i = 0; i < FVectors.Length / 3; i++)

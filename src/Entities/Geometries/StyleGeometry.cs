@@ -58,46 +58,46 @@ namespace TALDANEX.Entities.Geometries
         #endregion
         protected override Geometry DoClone()
         {
-            StyleGeometry SG = new StyleGeometry();
-            SG.FGeometry = this.FGeometry?.Clone();
-            SG.FStyle = this.FStyle?.Clone();
-            return SG;
+            StyleGeometry LCopy = new StyleGeometry();
+            LCopy.FGeometry = this.FGeometry?.Clone();
+            LCopy.FStyle = this.FStyle?.Clone();
+            return LCopy;
         }
         #region  实现抽象方法
         protected override void DoSaveToStream(Stream AStream)
         {
-            GeometryFactory AFact = new GeometryFactory();
+            GeometryFactory LFactory = new GeometryFactory();
 
-            bool AHasData = FGeometry != null;
-            BinaryWriter AWrite = new BinaryWriter(AStream);
-            AWrite.Write(AHasData);
+            bool LHasData = FGeometry != null;
+            BinaryWriter LWriter = new BinaryWriter(AStream);
+            LWriter.Write(LHasData);
 
-            if (AHasData)
-                AFact.SaveGeometry(AStream, FGeometry);
+            if (LHasData)
+                LFactory.SaveGeometry(AStream, FGeometry);
 
-            AHasData = FStyle != null;
-            AWrite.Write(AHasData);
+            LHasData = FStyle != null;
+            LWriter.Write(LHasData);
 
-            if (AHasData)
+            if (LHasData)
                 StyleFactory.SaveStyle(AStream, FStyle);
         }
 
         protected override void DoLoadFromStream(Stream AStream)
         {
-            GeometryFactory AFact = new GeometryFactory();
-            BinaryReader AReader = new BinaryReader(AStream);
+            GeometryFactory LFactory = new GeometryFactory();
+            BinaryReader LReader = new BinaryReader(AStream);
 
-            bool AHasData;
-            AHasData = AReader.ReadBoolean();
+            bool LHasData;
+            LHasData = LReader.ReadBoolean();
 
-            if (AHasData)
-                FGeometry = AFact.LoadGeometry(AStream);
+            if (LHasData)
+                FGeometry = LFactory.LoadGeometry(AStream);
             else
                 FGeometry = null;
 
 
-            AHasData = AReader.ReadBoolean();
-            if (AHasData)
+            LHasData = LReader.ReadBoolean();
+            if (LHasData)
                 FStyle = StyleFactory.LoadStyle(AStream);
             else
                 FStyle = null;

@@ -25,13 +25,13 @@ namespace TALDANEX.Entities.Geometries
         }
         protected override Geometry DoClone()
         {
-            TextGeometry lTextCopy = new TextGeometry();
-            lTextCopy.FJustification = FJustification;
-            lTextCopy.FLabel = FLabel;
-            lTextCopy.Angle = Angle;
-            lTextCopy.Relatived = this.Relatived;
-            lTextCopy.Origin = this.Origin;
-            return lTextCopy;
+            TextGeometry LTextCopy = new TextGeometry();
+            LTextCopy.FJustification = FJustification;
+            LTextCopy.FLabel = FLabel;
+            LTextCopy.Angle = Angle;
+            LTextCopy.Relatived = this.Relatived;
+            LTextCopy.Origin = this.Origin;
+            return LTextCopy;
         }
         protected override GeometryType DoGetType()
         {
@@ -65,16 +65,16 @@ namespace TALDANEX.Entities.Geometries
         protected override void DoSaveToStream(Stream AStream)
         {
             base.DoSaveToStream(AStream);
-            BinaryWriter lWriter = new TALDANEX.Entities.BaseEntityClass.UnicodeWriter(AStream);
-            lWriter.Write((Int32)FJustification);
-            lWriter.Write(FLabel);
+            BinaryWriter LWriter = new TALDANEX.Entities.BaseEntityClass.UnicodeWriter(AStream);
+            LWriter.Write((Int32)FJustification);
+            LWriter.Write(FLabel);
         }
         protected override void DoLoadFromStream(Stream AStream)
         {
             base.DoLoadFromStream(AStream);
-            BinaryReader lReader = new BaseEntityClass.UnicodeReader(AStream);
-            FJustification = (TextJustType)lReader.ReadInt32();
-            FLabel = lReader.ReadString();
+            BinaryReader LReader = new BaseEntityClass.UnicodeReader(AStream);
+            FJustification = (TextJustType)LReader.ReadInt32();
+            FLabel = LReader.ReadString();
         }
         protected override void DoGetMBR(out Point Low, out Point High)
         {
