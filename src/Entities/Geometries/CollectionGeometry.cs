@@ -170,7 +170,7 @@ namespace TALDANEX.Entities.Geometries
         protected abstract CollectionGeometry NewGeometry();
         protected override Geometry DoClone()
         {
-           CollectionGeometry LGeometry=NewGeometry();
+           CollectionGeometry LGeometry = NewGeometry();
            for (int i = 0; i < FList.Count;i++)
                 LGeometry.Append(FList[i].Clone());
             return LGeometry;
@@ -188,7 +188,7 @@ namespace TALDANEX.Entities.Geometries
         protected override void DoLoadFromStream(Stream AStream)
         {
             BinaryReader LReader = new BinaryReader(AStream);
-            int LCount =LReader.ReadInt32();
+            int LCount = LReader.ReadInt32();
              GeometryFactory LFactory = new GeometryFactory();
             for (int i = 0; i < LCount;i++ )
                  Append(LFactory.LoadGeometry(AStream));

@@ -76,17 +76,9 @@ namespace TALDANEX.Entities.Geometries
         }
         public override void SaveToStream(Stream AStream)
         {
-            GeometryType  LGeometryType = this.GType;
-            BinaryWriter LWriter =new BinaryWriter(AStream);
-            try
-            {
-                LWriter.Write((int)LGeometryType);
-                DoSaveToStream(AStream);
-            }
-            catch
-            {
-                throw;
-            }
+            BinaryWriter LWriter = new BinaryWriter(AStream);
+            LWriter.Write((int)GType);
+            DoSaveToStream(AStream);
         }
         public override void LoadFromStream(Stream AStream)
         {

@@ -61,38 +61,30 @@ namespace TALDANEX.Entities.Geometries
         protected override void DoSaveToStream(System.IO.Stream AStream)
         {
             base.DoSaveToStream(AStream);
-            try
-            {
-                System.IO.BinaryWriter LWriter = new System.IO.BinaryWriter(AStream);
+            System.IO.BinaryWriter LWriter = new System.IO.BinaryWriter(AStream);
 
-                byte[] LData = m_Data ?? new byte[0];
-                int Length = LData.Length;
-                LWriter.Write(Length);              //存储图形数据数据长度
-                LWriter.Write(LData);                //存储图形数据
+            byte[] LData = m_Data ?? new byte[0];
+            int LLength = LData.Length;
+            LWriter.Write(LLength);             //存储图形数据数据长度
+            LWriter.Write(LData);                //存储图形数据
 
-                LWriter.Write(m_Width);
-                LWriter.Write(m_Heigth);
-                LWriter.Write((int)m_ImageFormat);
-            }
-            catch { throw; }
+            LWriter.Write(m_Width);
+            LWriter.Write(m_Heigth);
+            LWriter.Write((int)m_ImageFormat);
         }
 
         protected override void DoLoadFromStream(System.IO.Stream AStream)
         {
             base.DoLoadFromStream(AStream);
-            try
-            {
-                System.IO.BinaryReader LReader = new System.IO.BinaryReader(AStream);
+            System.IO.BinaryReader LReader = new System.IO.BinaryReader(AStream);
 
-                int Length = LReader.ReadInt32();
+            int LLength = LReader.ReadInt32();
 
-                m_Data = LReader.ReadBytes(Length);
+            m_Data = LReader.ReadBytes(LLength);
 
-                m_Width = LReader.ReadInt32();
-                m_Heigth = LReader.ReadInt32();
-                m_ImageFormat = (ImageFormatEnum)LReader.ReadInt32();
-            }
-            catch { throw; }
+            m_Width = LReader.ReadInt32();
+            m_Heigth = LReader.ReadInt32();
+            m_ImageFormat = (ImageFormatEnum)LReader.ReadInt32();
         }
 
         protected override GeometryType DoGetType()

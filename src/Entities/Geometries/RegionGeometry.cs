@@ -52,7 +52,7 @@ namespace TALDANEX.Entities.Geometries
         }
         protected override Geometry DoClone()
         {
-            RegionGeometry LRegion =new RegionGeometry();
+            RegionGeometry LRegion = new RegionGeometry();
             LRegion.FExteriors = FExteriors.Clone() as CollectionGeometry;
             LRegion.FHoles = FHoles.Clone() as CollectionGeometry;
             return LRegion;

@@ -55,21 +55,14 @@ namespace TALDANEX.Entities.Geometries
         protected override void DoSaveToStream(Stream AStream)
         { 
             
-            int LSize=FVectors.GetLength(0);
+            int LSize = FVectors.GetLength(0);
             BinaryWriter LWriter = new BinaryWriter(AStream);
-            try
+            LWriter.Write(LSize);
+            for (int i = 0; i < LSize; i++)
             {
-                 LWriter.Write(LSize);
-                for (int i = 0; i < LSize; i++)
-                {
-                     LWriter.Write(FVectors[i, 0]);
-                     LWriter.Write(FVectors[i, 1]);
-                    LWriter.Write(FVectors[i, 2]);
-                }
-            }
-            catch
-            {
-                throw;
+                LWriter.Write(FVectors[i, 0]);
+                LWriter.Write(FVectors[i, 1]);
+                LWriter.Write(FVectors[i, 2]);
             }
         }
 
