@@ -96,6 +96,6 @@ namespace TALDANEX.Entities.Geometries
         #endregion
     
 
-    };
+    }
     #endregion
 }

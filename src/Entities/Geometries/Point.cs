@@ -18,7 +18,7 @@ namespace TALDANEX.Entities.Geometries
         /// </summary>
         private double[,] FVector = new double[1, 3];
         /// <summary>
-        /// 构造函数1
+        /// 构造函数,取二维向量中的一行
         /// </summary>
         /// <param name="AVector">二维向量</param>
         /// <param name="Index">行数值</param>
@@ -29,7 +29,7 @@ namespace TALDANEX.Entities.Geometries
         }
 
         /// <summary>
-        /// 引用方法1
+        /// 构造函数,坐标为0
         /// </summary>
         public Point()
         {
@@ -39,7 +39,7 @@ namespace TALDANEX.Entities.Geometries
 
 
         /// <summary>
-        /// 引用方法
+        /// 构造函数,给定坐标
         /// </summary>
         /// <param name="x"></param>
         /// <param name="y"></param>

@@ -74,8 +74,6 @@ namespace TALDANEX.Entities.Geometries
         {
             if (!FFixedCount)
             {
-                //得到集合的长度
-                int L_Count = Count;
                 //判断当前Index的值在其范围内
                 if (Index >= 0 && Index < Count)
                 {
@@ -147,7 +145,6 @@ namespace TALDANEX.Entities.Geometries
                 }
 
                 //创建新的点集,并对几何彻底的重新赋值
-                FVectors = new double[len, 3];
                 FVectors = LDouble;
 
                 //当前向量位置上的值传出
