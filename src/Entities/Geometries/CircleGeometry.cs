@@ -105,7 +105,7 @@ namespace TALDANEX.Entities.Geometries
                 LValue[0] = LValue[0] / LModulus;
                 LValue[1] = LValue[1] / LModulus;
                 LValue[2] = LValue[2] / LModulus;
-                LModulus = Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]);
+                LModulus = Radius;
                 FVectors[1, 0] = LValue[0] * LModulus;
                 FVectors[1, 1] = LValue[1] * LModulus;
                 FVectors[1, 2] = LValue[2] * LModulus;
@@ -128,7 +128,7 @@ namespace TALDANEX.Entities.Geometries
             Low = LLow;
             High = LHigh;
 
-            double LRadius = Math.Sqrt(FVectors[1, 0] * FVectors[1, 0] + FVectors[1, 1] * FVectors[1, 1] + FVectors[1, 2] * FVectors[1, 2]);
+            double LRadius = Radius;
             Low.X = FVectors[0, 0] - LRadius;
             Low.Y = FVectors[0, 1] - LRadius;
 
