@@ -64,8 +64,7 @@ namespace TALDANEX.Entities.Geometries
             System.IO.BinaryWriter LWriter = new System.IO.BinaryWriter(AStream);
 
             byte[] LData = m_Data ?? new byte[0];
-            int LLength = LData.Length;
-            LWriter.Write(LLength);             //存储图形数据数据长度
+            LWriter.Write(LData.Length);        //存储图形数据数据长度
             LWriter.Write(LData);                //存储图形数据
 
             LWriter.Write(m_Width);
